@@ -1547,10 +1547,10 @@ namespace UnitedUI
                     {
                         if (Define.T_LoginID == Define.LOGIN_ID.Admin)
                         {
-                            // Adding here leaves m_iTotalRegCnt unchanged; AddReg is the method
-                            // that refreshes it. RegCnt and the count prefix of GetReadStr reflect
-                            // only what was last stored in that field.
+                            // The total is refreshed as AddReg does, so RegCnt and the count
+                            // prefix of GetReadStr include the added register.
                             m_dicReg.Add(addr, new CRegister(addr, value));
+                            m_iTotalRegCnt = m_dicReg.Count;
                         }
                     }
                     // This also runs for a register that was just added with the same value. Keys
@@ -1656,8 +1656,8 @@ namespace UnitedUI
             return sData;
         }
         /// <summary>
-        /// The count prefix comes from m_iTotalRegCnt, not from how many addresses are appended.
-        /// The two only differ after SetVals added registers without refreshing the field.
+        /// The count prefix comes from m_iTotalRegCnt, which AddReg and SetVals refresh when they
+        /// add a register.
         /// </summary>
         public string GetReadStr()
         {

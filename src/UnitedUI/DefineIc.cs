@@ -69,5 +69,11 @@ namespace UnitedUI
         /// </summary>
         public static bool PercentFilter { get { return m_percentFilter; } set { m_percentFilter = value; } }
 
+        // An explicit static constructor makes the fields above start at the first use of
+        // DefineIc, not earlier, so m_regControl is made under the login set before that use.
+        static DefineIc()
+        {
+        }
+
     }
 }

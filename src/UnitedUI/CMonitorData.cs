@@ -1,0 +1,9 @@
+// Stand-in: the monitoring data is not part of this code; DefineIc only creates one.
+using System;
+
+namespace UnitedUI
+{
+    class CMonitorData
+    {
+    }
+}
