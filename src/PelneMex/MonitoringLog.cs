@@ -9,7 +9,8 @@ namespace PelneMex
     {
         private static Mutex m_PrtMutex = new Mutex();
 
-        private String m_sPath = Application.StartupPath;
+        // Ends with a separator, as Print needs, so the default log lands inside the startup folder.
+        private String m_sPath = Application.StartupPath + System.IO.Path.DirectorySeparatorChar;
         public String Path
         {
             get { return m_sPath; }
@@ -55,31 +56,37 @@ namespace PelneMex
             // interleave, and only one caller can create the file and header.
             m_PrtMutex.WaitOne();
 
-            if (!Directory.Exists(m_sPath))
+            // Released in finally, so a failed write does not leave every later Print waiting.
+            try
             {
-                Directory.CreateDirectory(m_sPath);
-            }
-
-            // The header is written only when the file is new, so it appears once at the top.
-            if (!File.Exists(sFilePath))
-            {
-                FileStream fs = new FileStream(sFilePath, FileMode.CreateNew);
-                fs.Close();
-
-                using (StreamWriter sw = new StreamWriter(sFilePath, true))
+                if (!Directory.Exists(m_sPath))
                 {
-                    sw.WriteLine(m_headerText);
+                    Directory.CreateDirectory(m_sPath);
                 }
 
-            }
+                // The header is written only when the file is new, so it appears once at the top.
+                if (!File.Exists(sFilePath))
+                {
+                    FileStream fs = new FileStream(sFilePath, FileMode.CreateNew);
+                    fs.Close();
 
-            // Appends each message as a single timestamped line such as "[09:05:03:007] msg".
-            using (StreamWriter sw = new StreamWriter(sFilePath, true))
+                    using (StreamWriter sw = new StreamWriter(sFilePath, true))
+                    {
+                        sw.WriteLine(m_headerText);
+                    }
+
+                }
+
+                // Appends each message as a single timestamped line such as "[09:05:03:007] msg".
+                using (StreamWriter sw = new StreamWriter(sFilePath, true))
+                {
+                    sw.WriteLine(sLogMsg);
+                }
+            }
+            finally
             {
-                sw.WriteLine(sLogMsg);
+                m_PrtMutex.ReleaseMutex();
             }
-
-            m_PrtMutex.ReleaseMutex();
 
         }
     }

@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using PelneMex;
 using Xunit;
 
@@ -28,6 +30,30 @@ namespace UnitedUI.Tests
             Assert.Equal("HEAD", lines[0]);
             Assert.Equal(101, lines.Length);
             Assert.All(lines.Skip(1), l => Assert.Matches(@"^\[\d{2}:\d{2}:\d{2}:\d{3}\] msg$", l));
+        }
+
+        [Fact]
+        public void DefaultPathWritesInsideTheStartupFolder()
+        {
+            string sName = Guid.NewGuid().ToString("N");
+            new MonitoringLog { PrefixFileName = sName }.Print("msg");
+
+            string sFile = Path.Combine(Application.StartupPath, sName + ".txt");
+            Assert.True(File.Exists(sFile));
+            File.Delete(sFile);
+        }
+
+        [Fact]
+        public void FailedPrintReleasesTheLogForOtherThreads()
+        {
+            string sDir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(sDir + "bad.txt");
+            Assert.ThrowsAny<Exception>(() => new MonitoringLog(sDir) { PrefixFileName = "bad" }.Print("msg"));
+
+            Thread other = new Thread(() => new MonitoringLog(sDir) { PrefixFileName = "good" }.Print("msg")) { IsBackground = true };
+            other.Start();
+            Assert.True(other.Join(5000));
+            Directory.Delete(sDir, true);
         }
     }
 }
