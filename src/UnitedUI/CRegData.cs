@@ -1559,12 +1559,12 @@ namespace UnitedUI
                     m_dicReg[addr].SetVal2(value);
                 }
             }
-            catch (Exception CN)
+            catch (Exception ex)
             {
                 SystemLog.ERROUT(
                     string.Format("[{0}][SetVals({1},{2})]", ToString(), cnt, data)
                     );
-                SystemLog.ERROUT(CN.ToString());
+                SystemLog.ERROUT(ex.ToString());
             }
         }
 
@@ -1584,12 +1584,12 @@ namespace UnitedUI
                     m_dicFailReg[addr] = value;
                 }
             }
-            catch (Exception CN)
+            catch (Exception ex)
             {
                 SystemLog.ERROUT(
                     string.Format("[{0}][SetFailDatas({1},{2})]", ToString(), cnt, data)
                     );
-                SystemLog.ERROUT(CN.ToString());
+                SystemLog.ERROUT(ex.ToString());
             }
         }
 
